@@ -284,7 +284,7 @@ namespace MicrosoftCrmFormReporter
                 }
 
                 //Load the Xslt that transforms the customizations into a Word document
-                string curdir = Environment.CurrentDirectory.ToString() + @"\ToWordTransform.xsl";
+                string curdir = Path.Combine(Environment.CurrentDirectory, "ToWordTransform.xsl");
                 XmlReader xslt = XmlReader.Create(curdir, settings);
 
                 //Update progress bar
@@ -321,7 +321,7 @@ namespace MicrosoftCrmFormReporter
                 }
 
                 //Create a theme part for theme based settings
-                string theme = Environment.CurrentDirectory.ToString() + @"\ToWordTheme.xml";
+                string theme = Path.Combine(Environment.CurrentDirectory, "ToWordTheme.xml");
                 ThemePart themeMain = mainPart.AddNewPart<ThemePart>();
                 Stream themeFs = new FileStream(theme, FileMode.Open, FileAccess.Read);
                 themeMain.FeedData(themeFs);
@@ -333,7 +333,7 @@ namespace MicrosoftCrmFormReporter
                 }
 
                 //Create a Styles part for style based setteings
-                string styles = Environment.CurrentDirectory.ToString() + @"\ToWordStyles.xml";
+                string styles = Path.Combine(Environment.CurrentDirectory, "ToWordStyles.xml");
                 StyleDefinitionsPart styleMain = mainPart.AddNewPart<StyleDefinitionsPart>();
                 Stream stylesFs = new FileStream(styles, FileMode.Open, FileAccess.Read);
 
