@@ -284,8 +284,8 @@ namespace MicrosoftCrmFormReporter
                 }
 
                 //Load the Xslt that transforms the customizations into a Word document
-                string curdir = Path.Combine(Environment.CurrentDirectory, "ToWordTransform.xsl");
-                XmlReader xslt = XmlReader.Create(curdir, settings);
+                string xsltPath = Path.Combine(Environment.CurrentDirectory, "ToWordTransform.xsl");
+                XmlReader xslt = XmlReader.Create(xsltPath, settings);
 
                 //Update progress bar
                 if (!reportProgress(40, worker, e))
